@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+
+// Adds one or more layers to the culling mask for all cameras in the scene
+public class AddLayerToCameras : MonoBehaviour
+{
+	public List< string > LayersToAdd;
+	public bool onlyUICamera = true;
+	
+	void AddLayers ()
+	{
+		Camera[] cameras = FindObjectsOfType<Camera>();
+		
+        foreach(Camera cam in cameras){
+
+			if( cam.tag.ToString().Contains("UI") || !onlyUICamera ){
+				int cm = cam.cullingMask;
+	            foreach(string l in LayersToAdd)
+		        {
+			        // An unknown layer name gives -1, and -1 & 31 is 31, so bit 31 gets set.
+			        cm |= 1 << (LayerMask.NameToLayer(l) & 31);
+				}
+				cam.cullingMask = cm;
+			}
+        }
+	}
+}
