@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public class BatteryEventController : EventController
 {
 
-	GenericBatteryEvent[] batteryEvents;
+	public GenericBatteryEvent[] batteryEvents;
 
 	/// <summary>
 	/// Handlers are added on enable and removed on disable, so repeated toggles never

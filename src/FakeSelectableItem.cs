@@ -23,8 +23,7 @@ public class FakeSelectableItem : MonoBehaviour
 	public void OnSelect()
 	{
 		Vector2 diff = selector.CurrentItemPos - _lastSelected;
-		// Horizontal moves take priority over vertical ones. A negative y difference forwards
-		// nextYMsg.
+		// Horizontal moves take priority over vertical ones.
 		if(diff.x != 0)
 		{
 			if(diff.x > 0)
@@ -38,7 +37,7 @@ public class FakeSelectableItem : MonoBehaviour
 		}
 		else if(diff.y != 0)
 		{
-			if(diff.y < 0)
+			if(diff.y > 0)
 			{
 				selector.SendMessage(nextYMsg);
 			}

@@ -4,12 +4,11 @@ public class HoverSelector : MonoBehaviour {
 
 	void OnSelect()
 	{
-		// Selecting passes false to OnHover, and unselecting passes true.
-		SendMessage("OnHover",false);
+		SendMessage("OnHover",true);
 	}
 	
 	void OnUnselect()
 	{
-		SendMessage("OnHover",true);
+		SendMessage("OnHover",false);
 	}
 }

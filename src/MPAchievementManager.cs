@@ -110,7 +110,7 @@ public class MPAchievementManager : MonoBehaviour {
         // The callback object is kept in a field so it stays registered while this component
         // lives.
         m_UserAchievementStored = Steamworks.Callback<Steamworks.UserAchievementStored_t>.Create( new Steamworks.Callback<Steamworks.UserAchievementStored_t>.DispatchDelegate(OnAchievementStored) );
-           
+        onTrophyInited();
 
     }
 

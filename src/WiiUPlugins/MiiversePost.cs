@@ -1,0 +1,6 @@
+namespace WiiUPlugins {
+	public class MiiversePost {
+		public string postID;
+		public long osTime;
+	}
+}
