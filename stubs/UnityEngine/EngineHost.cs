@@ -103,7 +103,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in liveObjects())
 			{
-				if (go.transform.parent == null)
+				if (!go.m_destroyed && go.transform.parent == null)
 				{
 					go.destroyNow();
 				}
@@ -147,7 +147,7 @@ namespace UnityEngine
 			List<GameObject> kept = new List<GameObject>();
 			foreach (GameObject go in liveObjects())
 			{
-				if (go.transform.parent == null)
+				if (!go.m_destroyed && go.transform.parent == null)
 				{
 					if (go.m_keepOnLoad)
 					{

@@ -29,6 +29,12 @@ namespace UnityEngine
 			}
 		}
 
+		// The transform stays on its destroyed object.
+		internal override void destroyNow()
+		{
+			m_destroyed = true;
+		}
+
 		public int childCount
 		{
 			get { return m_children.Count; }

@@ -1,0 +1,173 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class SelectorTests : SceneTest
+{
+	static void keyAction(GameObject manager, string name, KeyCode key)
+	{
+		GameObject go = Make(name, manager);
+		go.AddComponent<MPInputKey>().key = key;
+		go.SetActive(true);
+	}
+
+	static void inputs()
+	{
+		GameObject manager = Make("Input");
+		manager.AddComponent<MPInputManager>();
+		keyAction(manager, "Next", KeyCode.DownArrow);
+		keyAction(manager, "Prev", KeyCode.UpArrow);
+		keyAction(manager, "Right", KeyCode.RightArrow);
+		keyAction(manager, "Left", KeyCode.LeftArrow);
+		keyAction(manager, "Valid", KeyCode.Return);
+		manager.SetActive(true);
+	}
+
+	static Recorder item(string name, GameObject parent)
+	{
+		Recorder r = Make(name, parent).AddComponent<Recorder>();
+		r.gameObject.SetActive(true);
+		return r;
+	}
+
+	static void tap(KeyCode key)
+	{
+		EngineHost.PressKey(key);
+		Run(Dt);
+		EngineHost.ReleaseKey(key);
+	}
+
+	[Fact]
+	public void ItemSelectorMovesPausesClampsValidatesAndResets()
+	{
+		inputs();
+		Recorder callbacks = item("Callbacks", null);
+		GameObject menu = Make("Menu");
+		ItemSelector selector = menu.AddComponent<ItemSelector>();
+		AudioSource audio = menu.AddComponent<AudioSource>();
+		selector.validSound = new AudioClip();
+		selector.ActionNext = "Next";
+		selector.ActionPrev = "Prev";
+		selector.ActionValid = "Valid";
+		selector.dependingScripts = new List<MonoBehaviour> { callbacks };
+		selector.itemHolders = new List<GameObject>();
+		List<Recorder> items = new List<Recorder>();
+		foreach (string name in new string[] { "A", "B", "C" })
+		{
+			Recorder r = item(name, menu);
+			SelectableItem s = r.gameObject.AddComponent<SelectableItem>();
+			s.selectCallback = "Ping";
+			s.unselectCallback = string.Empty;
+			s.validCallback = "Ping";
+			s.selectCBTarget = s.validCBTarget = callbacks.gameObject;
+			selector.itemHolders.Add(r.gameObject);
+			items.Add(r);
+		}
+		menu.SetActive(true);
+		Assert.Equal(new[] { "OnSelect" }, items[0].calls);
+		Run(0.625f);
+
+		EngineHost.PressKey(KeyCode.DownArrow);
+		Run(Dt);
+		Assert.Equal(new[] { "OnSelect", "OnUnselect" }, items[0].calls);
+		Assert.Same(items[1].gameObject, selector.getCurrentItem());
+		Run(0.5f);
+		Assert.Same(items[1].gameObject, selector.getCurrentItem());
+		Run(1.5f);
+		Assert.Same(items[2].gameObject, selector.getCurrentItem());
+		Assert.Equal(new[] { "OnSelect" }, items[2].calls);
+
+		// Prev wins when both are held.
+		EngineHost.ReleaseKey(KeyCode.DownArrow);
+		Run(0.625f);
+		EngineHost.PressKey(KeyCode.DownArrow);
+		tap(KeyCode.UpArrow);
+		EngineHost.ReleaseKey(KeyCode.DownArrow);
+		Assert.Same(items[1].gameObject, selector.getCurrentItem());
+
+		Assert.False(audio.isPlaying);
+		tap(KeyCode.Return);
+		Assert.Equal("OnValid", items[1].calls[items[1].calls.Count - 1]);
+		Assert.Same(items[1].GetComponent<SelectableItem>(), callbacks.args[callbacks.args.Count - 1]);
+		Assert.True(audio.isPlaying);
+
+		selector.enabled = false;
+		Assert.Equal("OnUnselect", items[1].calls[items[1].calls.Count - 1]);
+		Assert.False(callbacks.enabled);
+		selector.enabled = true;
+		Assert.Same(items[0].gameObject, selector.getCurrentItem());
+		Assert.True(callbacks.enabled);
+		selector.DisableSelector();
+		Assert.False(callbacks.enabled);
+	}
+
+	MatrixItemSelector matrix(out Recorder a, out Recorder c, bool row)
+	{
+		inputs();
+		GameObject grid = Make("Grid");
+		MatrixItemSelector selector = grid.AddComponent<MatrixItemSelector>();
+		selector.ActionDown = "Next";
+		selector.ActionUp = "Prev";
+		selector.ActionRight = "Right";
+		selector.ActionLeft = "Left";
+		selector.ActionValid = "Valid";
+		selector.dependingScripts = new List<MonoBehaviour>();
+		GameObject fakeObject = Make("Fake", grid);
+		FakeSelectableItem fake = fakeObject.AddComponent<FakeSelectableItem>();
+		fake.selector = selector;
+		fake.nextYMsg = "OnNextY";
+		fake.prevYMsg = "OnPrevY";
+		fake.nextXMsg = "OnNextX";
+		fake.prevXMsg = "OnPrevX";
+		fakeObject.SetActive(true);
+		a = item("A", grid);
+		c = item("C", grid);
+		List<GameObject> cells = new List<GameObject> { a.gameObject, fakeObject, c.gameObject };
+		selector.items = new List<List<GameObject>>();
+		foreach (GameObject cell in cells)
+		{
+			selector.items.Add(row ? new List<GameObject> { cell } : null);
+		}
+		if (!row)
+		{
+			selector.items = new List<List<GameObject>> { cells };
+		}
+		grid.SetActive(true);
+		Run(0.625f);
+		return selector;
+	}
+
+	[Fact]
+	public void MatrixSelectorSkipsAFakeCellInTheDirectionOfTheMove()
+	{
+		Recorder a, c;
+		MatrixItemSelector selector = matrix(out a, out c, false);
+		tap(KeyCode.DownArrow);
+		Assert.Same(c.gameObject, selector.getCurrentItem());
+		Assert.Equal(new[] { "OnSelect", "OnUnselect" }, a.calls);
+		tap(KeyCode.DownArrow);
+		Assert.Same(c.gameObject, selector.getCurrentItem());
+		Run(0.625f);
+		tap(KeyCode.UpArrow);
+		Assert.Same(a.gameObject, selector.getCurrentItem());
+
+		selector = matrix(out a, out c, true);
+		tap(KeyCode.RightArrow);
+		Assert.Same(c.gameObject, selector.getCurrentItem());
+		Run(0.625f);
+		tap(KeyCode.LeftArrow);
+		Assert.Same(a.gameObject, selector.getCurrentItem());
+	}
+
+	[Fact]
+	public void HoverSelectorHoversTheSelectedItem()
+	{
+		GameObject go = Make("Item");
+		go.AddComponent<HoverSelector>();
+		Recorder r = go.AddComponent<Recorder>();
+		go.SetActive(true);
+		go.SendMessage("OnSelect");
+		go.SendMessage("OnUnselect");
+		Assert.Equal(new object[] { true, null, false, null }, r.args);
+	}
+}
