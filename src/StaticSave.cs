@@ -35,7 +35,6 @@ public class StaticSave
 
 	public static void Save()
 	{
-		Directory.CreateDirectory(Application.persistentDataPath);
 		using (FileStream stream = File.Create(savePath))
 		{
 			new XmlSerializer(typeof(SaveProfile)).Serialize(stream, GetCurrentProfile());

@@ -26,9 +26,10 @@ namespace UnityEngine
 			get { return s_loadedLevelName; }
 		}
 
+		// Created when asked for, as Unity has it ready.
 		public static string persistentDataPath
 		{
-			get { return Path.Combine(Path.GetTempPath(), "unity-standin-data"); }
+			get { return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "unity-standin-data")).FullName; }
 		}
 
 		public static void LoadLevel(string name)
