@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using Steamworks;
+using UnityEngine;
+using Xunit;
+
+public class UserTests : SceneTest
+{
+	class SessionProbe : MPGameEventsSender
+	{
+		public static Guid Current
+		{
+			get { return _guid; }
+		}
+	}
+
+	[Fact]
+	public void SendersTakeTheNewSessionId()
+	{
+		GameObject go = Make("Events");
+		go.AddComponent<Level22EventSender>();
+		go.SetActive(true);
+		Level22EventSender.SendPressStart();
+		Assert.NotEqual(Guid.Empty, SessionProbe.Current);
+		Guid old = MPGameSession.Instance.SessionId;
+		MPGameSession.Instance.DesengageUser();
+		Assert.NotEqual(old, MPGameSession.Instance.SessionId);
+		Assert.Equal(MPGameSession.Instance.SessionId, SessionProbe.Current);
+	}
+
+	[Fact]
+	public void UserChangeReloadsOnTitleScreenElseGoesBackToMenu()
+	{
+		File.Delete(Path.Combine(Application.persistentDataPath, "profile.xml"));
+		GameObject title = Make("Cont_TitleScreen");
+		title.AddComponent<MainMenuGUI>();
+		GameObject options = Make("Options");
+		options.AddComponent<OptionsGUI>();
+		GameObject manager = Make("UserManager");
+		manager.AddComponent<Level22UserManager>();
+		GameObject gui = Make("GUI");
+		Recorder r = gui.AddComponent<Recorder>();
+		foreach (GameObject go in new GameObject[] { title, options, manager, gui })
+		{
+			go.SetActive(true);
+		}
+		NotificationCenter.DefaultCenter.AddObserver(r, "OnSetMenuState");
+		NotificationCenter.DefaultCenter.AddObserver(r, "OnLoadScene");
+		Run(Dt);
+		Guid session = MPGameSession.Instance.SessionId;
+
+		StaticSave.GetCurrentProfile().OnFinishedLevel(1, 1);
+		MPAppEvents.FireUserChanged(1, 2);
+		Assert.False(options.activeSelf);
+		Assert.Empty(StaticSave.GetCurrentProfile().finishedLevels);
+		SteamFriends.SetPersonaName(string.Empty);
+		MPAppEvents.FireUserLoggedOut();
+		Assert.Equal(session, MPGameSession.Instance.SessionId);
+		Assert.Empty(r.calls);
+
+		SteamFriends.SetPersonaName("Player");
+		MPAppEvents.FireUserLoggedOut();
+		Assert.NotEqual(session, MPGameSession.Instance.SessionId);
+		Assert.Equal(new[] { "OnSetMenuState", "OnLoadScene" }, r.calls);
+		Assert.Equal(new object[] { MenuScheduler.MenuState.MainMenu, "Menus" }, r.args);
+
+		title.SetActive(false);
+		session = MPGameSession.Instance.SessionId;
+		StaticSave.GetCurrentProfile().OnFinishedLevel(1, 1);
+		MPAppEvents.FireUserChanged(2, 3);
+		Assert.NotEqual(session, MPGameSession.Instance.SessionId);
+		Assert.Empty(StaticSave.GetCurrentProfile().finishedLevels);
+		Assert.Equal(4, r.calls.Count);
+	}
+
+	static tk2dTextMesh mesh(string name)
+	{
+		GameObject go = Make(name);
+		tk2dTextMesh text = go.AddComponent<tk2dTextMesh>();
+		go.SetActive(true);
+		return text;
+	}
+
+	[Fact]
+	public void UserPickerShowsTheFormattedNameAndLocalizedTitle()
+	{
+		MPLocaleManager.instance.SetAvailableLanguages(MPLocaleManager.MPLanguageSet.MP_LANGSET_PEFIGS);
+		MPLocaleManager.instance.SetLanguage(MPLocaleManager.MPLanguage.MP_LANG_IT);
+		tk2dTextMesh name = mesh("Name");
+		tk2dTextMesh title = mesh("Title");
+		GameObject go = Make("Picker");
+		go.AddComponent<TextManager>();
+		Level22UserPicker picker = go.AddComponent<Level22UserPicker>();
+		picker.userName = name.gameObject;
+		picker.userPicker = title.gameObject;
+		go.SetActive(true);
+		SteamFriends.SetPersonaName("Zoë Martin");
+		Run(Dt);
+		Assert.Equal("Zo§ Martin", name.text);
+		Assert.Equal("Cambia profilo", title.text);
+		SteamFriends.SetPersonaName("Bob");
+		Run(Dt);
+		Assert.Equal("Bob", name.text);
+		MPAppEvents.FireUserLoggedOut();
+		Assert.Equal("-", name.text);
+	}
+
+	[Fact]
+	public void UserNameFormatterCleansAndCuts()
+	{
+		MPGameSession.UserNameFormater.ASCIIFallback = '§';
+		MPGameSession.UserNameFormater.MaxLen = 5;
+		MPGameSession.UserNameFormater.ASCIICleanerEnabled = false;
+		SteamFriends.SetPersonaName("Zoë Martin");
+		Assert.Equal("Zoë M", MPGameSession.Instance.UserName);
+		MPGameSession.UserNameFormater.ASCIICleanerEnabled = true;
+		Assert.Equal("Zo§ M", MPGameSession.Instance.UserName);
+		MPGameSession.UserNameFormater.MaxLen = 0;
+		Assert.Equal("Zo§ Martin", MPGameSession.Instance.UserName);
+		SteamFriends.SetPersonaName("Al");
+		Assert.Equal("Al", MPGameSession.Instance.UserName);
+	}
+}
