@@ -78,13 +78,6 @@ public class AchievementTests : SceneTest
 		Assert.False(root.activeSelf);
 	}
 
-	static void keyAction(GameObject manager, string name, KeyCode key)
-	{
-		GameObject go = Make(name, manager);
-		go.AddComponent<MPInputKey>().key = key;
-		go.SetActive(true);
-	}
-
 	[Fact]
 	public void CheatRecordsEverythingUnlocksAndSaves()
 	{
@@ -93,8 +86,8 @@ public class AchievementTests : SceneTest
 		achievements();
 		GameObject manager = Make("Input");
 		manager.AddComponent<MPInputManager>();
-		keyAction(manager, "WorldLeft", KeyCode.LeftArrow);
-		keyAction(manager, "WorldRight", KeyCode.RightArrow);
+		KeyAction(manager, "WorldLeft", KeyCode.LeftArrow);
+		KeyAction(manager, "WorldRight", KeyCode.RightArrow);
 		manager.AddComponent<CheatsMgr>();
 		manager.SetActive(true);
 		EngineHost.PressKey(KeyCode.RightArrow);

@@ -8,9 +8,7 @@ public class EventTests : SceneTest
 {
 	static Recorder observer(params string[] names)
 	{
-		GameObject go = Make("Observer");
-		Recorder r = go.AddComponent<Recorder>();
-		go.SetActive(true);
+		Recorder r = Add<Recorder>("Observer");
 		foreach (string name in names)
 		{
 			NotificationCenter.DefaultCenter.AddObserver(r, name);

@@ -4,18 +4,12 @@ using Dir = MPInputData.AxisDirections;
 
 public class InputTests : SceneTest
 {
-	static GameObject action(GameObject manager, string name)
-	{
-		GameObject go = Make(name, manager);
-		go.SetActive(true);
-		return go;
-	}
-
 	static GameObject inputScene()
 	{
 		GameObject manager = Make("Input");
 		manager.AddComponent<MPInputManager>();
-		GameObject next = action(manager, "Next");
+		GameObject next = Make("Next", manager);
+		next.SetActive(true);
 		next.AddComponent<MPInputKey>().key = KeyCode.RightArrow;
 		next.AddComponent<MPControllerButton>().XBO_button = MPInputData.MP_XboxOne.Button.A;
 		MPControllerStick stick = next.AddComponent<MPControllerStick>();

@@ -5,25 +5,17 @@ using Xunit;
 
 public class MessageTests : SceneTest
 {
-	static Recorder recorder(string name, GameObject parent = null)
-	{
-		GameObject go = Make(name, parent);
-		Recorder r = go.AddComponent<Recorder>();
-		go.SetActive(true);
-		return r;
-	}
-
 	[Fact]
 	public void MessagesSendActivateEnableAndDestroy()
 	{
-		Recorder r = recorder("R");
+		Recorder r = Add<Recorder>("R");
 		Assert.True(MPMessage.SendMessageTo("Ping", r.gameObject));
 		Assert.False(MPMessage.SendMessageTo(string.Empty, r.gameObject));
 		Assert.False(MPMessage.SendMessageTo("Ping", null));
 		Assert.Single(r.calls);
 
 		GameObject parent = Make("Parent");
-		Recorder child = recorder("Child", parent);
+		Recorder child = Add<Recorder>("Child", parent);
 		SendMessageAfter after = parent.AddComponent<SendMessageAfter>();
 		after.delay = 0.5f;
 		after.message = "Ping";
@@ -72,11 +64,11 @@ public class MessageTests : SceneTest
 	[Fact]
 	public void KeptObjectsSurviveALoadAndToolsInvokeLater()
 	{
-		Recorder kept = recorder("Kept");
+		Recorder kept = Add<Recorder>("Kept");
 		kept.gameObject.SetActive(false);
 		kept.gameObject.AddComponent<DontDestroyObject>();
 		kept.gameObject.SetActive(true);
-		Recorder dropped = recorder("Dropped");
+		Recorder dropped = Add<Recorder>("Dropped");
 		int calls = 0;
 		MPTools.Invoke(() => calls++, 0.5f);
 		Run(0.5f);

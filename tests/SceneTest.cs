@@ -30,6 +30,20 @@ public abstract class SceneTest
 		return go;
 	}
 
+	protected static T Add<T>(string name, GameObject parent = null) where T : Component, new()
+	{
+		GameObject go = Make(name, parent);
+		T c = go.AddComponent<T>();
+		go.SetActive(true);
+		return c;
+	}
+
+	// An MPInputManager action holding one key.
+	protected static void KeyAction(GameObject manager, string name, KeyCode key)
+	{
+		Add<MPInputKey>(name, manager).key = key;
+	}
+
 	protected static void Run(float seconds)
 	{
 		EngineHost.RunFrames((int)(seconds / Dt), Dt);

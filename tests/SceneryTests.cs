@@ -4,25 +4,17 @@ using Xunit;
 
 public class SceneryTests : SceneTest
 {
-	static T make<T>(string name, GameObject parent = null) where T : Component, new()
-	{
-		GameObject go = Make(name, parent);
-		T c = go.AddComponent<T>();
-		go.SetActive(true);
-		return c;
-	}
-
 	[Fact]
 	public void CamerasGetTheirHudLayers()
 	{
 		EngineHost.AddLayer("HUD_GP", 9);
 		EngineHost.AddLayer("HUD_TV", 10);
-		Camera main = make<Camera>("MainCam");
+		Camera main = Add<Camera>("MainCam");
 		main.cullingMask = 0x3FF;
-		Camera ui = make<Camera>("Cam");
+		Camera ui = Add<Camera>("Cam");
 		ui.tag = "UI";
 		ui.cullingMask = 0;
-		Camera tv = make<Camera>("TV_Cam");
+		Camera tv = Add<Camera>("TV_Cam");
 		GameObject adapt = Make("Adapt");
 		adapt.AddComponent<MPAdaptAllCameras>();
 		AddLayerToCameras adder = adapt.AddComponent<AddLayerToCameras>();
@@ -53,7 +45,7 @@ public class SceneryTests : SceneTest
 		GameObject plane = Make("Plane");
 		plane.AddComponent<Renderer>().material.mainTexture = new MovieTexture(1f);
 		plane.AddComponent<AudioSource>();
-		target = make<Recorder>("Target");
+		target = Add<Recorder>("Target");
 		target.gameObject.SetActive(false);
 		return plane;
 	}
@@ -61,7 +53,7 @@ public class SceneryTests : SceneTest
 	[Fact]
 	public void SplashesEndOnTheirTargetAndScenesLoad()
 	{
-		Recorder pinged = make<Recorder>("Pinged");
+		Recorder pinged = Add<Recorder>("Pinged");
 		GameObject keeper = Make("Keeper");
 		MessageOnLevelLoad onLoad = keeper.AddComponent<MessageOnLevelLoad>();
 		onLoad.message = "Ping";
@@ -70,17 +62,17 @@ public class SceneryTests : SceneTest
 		Assert.Single(pinged.calls);
 
 		Recorder a, b, c;
-		SplashVideo video = make<SplashVideo>("Video");
+		SplashVideo video = Add<SplashVideo>("Video");
 		video.gameObject.SetActive(false);
 		video.planePC = videoPlane(out a);
 		video.target = a.gameObject;
 		video.functionEvent = "Ping";
-		PlateformSplashVideo other = make<PlateformSplashVideo>("Other");
+		PlateformSplashVideo other = Add<PlateformSplashVideo>("Other");
 		other.gameObject.SetActive(false);
 		other.planePC = videoPlane(out b);
 		other.target = b.gameObject;
 		other.functionEvent = "Ping";
-		XBOVideoPlaybackWrapper xbo = make<XBOVideoPlaybackWrapper>("Xbo");
+		XBOVideoPlaybackWrapper xbo = Add<XBOVideoPlaybackWrapper>("Xbo");
 		xbo.gameObject.SetActive(false);
 		videoPlane(out c);
 		xbo.target = c.gameObject;
@@ -97,7 +89,7 @@ public class SceneryTests : SceneTest
 		Assert.Equal(new[] { "Ping" }, a.calls);
 		Assert.Equal(new[] { "Ping" }, b.calls);
 
-		SplashImage splash = make<SplashImage>("Splash");
+		SplashImage splash = Add<SplashImage>("Splash");
 		splash.gameObject.SetActive(false);
 		splash.splashDuration = 1f;
 		splash.sceneToLoad = "Intro";
@@ -109,7 +101,7 @@ public class SceneryTests : SceneTest
 		Assert.False(splash);
 		Assert.Equal(2, pinged.calls.Count);
 
-		ChangeScene change = make<ChangeScene>("Change");
+		ChangeScene change = Add<ChangeScene>("Change");
 		change.sceneToLoad = "Menus";
 		change.SendMessage("loadNextScene");
 		Run(Dt);
@@ -150,7 +142,7 @@ public class SceneryTests : SceneTest
 		GameObject swap = Make("Swap");
 		SpriteSwapper swapper = swap.AddComponent<SpriteSwapper>();
 		swapper.baseSprite = sprite;
-		swapper.activeSprite = make<SpriteRenderer>("Active");
+		swapper.activeSprite = Add<SpriteRenderer>("Active");
 		swap.SetActive(true);
 		Assert.True(sprite.enabled);
 		Assert.False(swapper.activeSprite.enabled);
@@ -164,10 +156,10 @@ public class SceneryTests : SceneTest
 	{
 		GameObject popup = Make("Fps");
 		TextMesh text = popup.AddComponent<TextMesh>();
-		TextMesh shadow = make<TextMesh>("Shadow", popup);
+		TextMesh shadow = Add<TextMesh>("Shadow", popup);
 		popup.AddComponent<FPSDisplay>().popup = popup;
 		popup.SetActive(true);
-		TextMesh copy = make<TextMesh>("Copy");
+		TextMesh copy = Add<TextMesh>("Copy");
 		copy.gameObject.SetActive(false);
 		copy.gameObject.AddComponent<CopyTextMesh>().source = popup;
 		copy.gameObject.SetActive(true);

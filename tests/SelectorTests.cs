@@ -4,30 +4,16 @@ using Xunit;
 
 public class SelectorTests : SceneTest
 {
-	static void keyAction(GameObject manager, string name, KeyCode key)
-	{
-		GameObject go = Make(name, manager);
-		go.AddComponent<MPInputKey>().key = key;
-		go.SetActive(true);
-	}
-
 	static void inputs()
 	{
 		GameObject manager = Make("Input");
 		manager.AddComponent<MPInputManager>();
-		keyAction(manager, "Next", KeyCode.DownArrow);
-		keyAction(manager, "Prev", KeyCode.UpArrow);
-		keyAction(manager, "Right", KeyCode.RightArrow);
-		keyAction(manager, "Left", KeyCode.LeftArrow);
-		keyAction(manager, "Valid", KeyCode.Return);
+		KeyAction(manager, "Next", KeyCode.DownArrow);
+		KeyAction(manager, "Prev", KeyCode.UpArrow);
+		KeyAction(manager, "Right", KeyCode.RightArrow);
+		KeyAction(manager, "Left", KeyCode.LeftArrow);
+		KeyAction(manager, "Valid", KeyCode.Return);
 		manager.SetActive(true);
-	}
-
-	static Recorder item(string name, GameObject parent)
-	{
-		Recorder r = Make(name, parent).AddComponent<Recorder>();
-		r.gameObject.SetActive(true);
-		return r;
 	}
 
 	static void tap(KeyCode key)
@@ -41,7 +27,7 @@ public class SelectorTests : SceneTest
 	public void ItemSelectorMovesPausesClampsValidatesAndResets()
 	{
 		inputs();
-		Recorder callbacks = item("Callbacks", null);
+		Recorder callbacks = Add<Recorder>("Callbacks", null);
 		GameObject menu = Make("Menu");
 		ItemSelector selector = menu.AddComponent<ItemSelector>();
 		AudioSource audio = menu.AddComponent<AudioSource>();
@@ -54,7 +40,7 @@ public class SelectorTests : SceneTest
 		List<Recorder> items = new List<Recorder>();
 		foreach (string name in new string[] { "A", "B", "C" })
 		{
-			Recorder r = item(name, menu);
+			Recorder r = Add<Recorder>(name, menu);
 			SelectableItem s = r.gameObject.AddComponent<SelectableItem>();
 			s.selectCallback = "Ping";
 			s.unselectCallback = string.Empty;
@@ -120,8 +106,8 @@ public class SelectorTests : SceneTest
 		fake.nextXMsg = "OnNextX";
 		fake.prevXMsg = "OnPrevX";
 		fakeObject.SetActive(true);
-		a = item("A", grid);
-		c = item("C", grid);
+		a = Add<Recorder>("A", grid);
+		c = Add<Recorder>("C", grid);
 		List<GameObject> cells = new List<GameObject> { a.gameObject, fakeObject, c.gameObject };
 		selector.items = new List<List<GameObject>>();
 		foreach (GameObject cell in cells)

@@ -73,21 +73,13 @@ public class UserTests : SceneTest
 		Assert.Equal(4, r.calls.Count);
 	}
 
-	static tk2dTextMesh mesh(string name)
-	{
-		GameObject go = Make(name);
-		tk2dTextMesh text = go.AddComponent<tk2dTextMesh>();
-		go.SetActive(true);
-		return text;
-	}
-
 	[Fact]
 	public void UserPickerShowsTheFormattedNameAndLocalizedTitle()
 	{
 		MPLocaleManager.instance.SetAvailableLanguages(MPLocaleManager.MPLanguageSet.MP_LANGSET_PEFIGS);
 		MPLocaleManager.instance.SetLanguage(MPLocaleManager.MPLanguage.MP_LANG_IT);
-		tk2dTextMesh name = mesh("Name");
-		tk2dTextMesh title = mesh("Title");
+		tk2dTextMesh name = Add<tk2dTextMesh>("Name");
+		tk2dTextMesh title = Add<tk2dTextMesh>("Title");
 		GameObject go = Make("Picker");
 		go.AddComponent<TextManager>();
 		Level22UserPicker picker = go.AddComponent<Level22UserPicker>();

@@ -38,11 +38,6 @@ namespace UnityEngine
 			return m_gameObject.GetComponents<T>();
 		}
 
-		public T[] GetComponentsInChildren<T>()
-		{
-			return m_gameObject.GetComponentsInChildren<T>();
-		}
-
 		public void SendMessage(string methodName)
 		{
 			m_gameObject.SendMessage(methodName);

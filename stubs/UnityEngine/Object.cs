@@ -70,12 +70,6 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			if (original is Component)
-			{
-				Component c = (Component)original;
-				GameObject copy = c.gameObject.instantiate();
-				return copy.m_components[c.gameObject.m_components.IndexOf(c)];
-			}
 			return ((GameObject)original).instantiate();
 		}
 

@@ -35,11 +35,6 @@ namespace UnityEngine
 			m_destroyed = true;
 		}
 
-		public int childCount
-		{
-			get { return m_children.Count; }
-		}
-
 		public Transform GetChild(int index)
 		{
 			return m_children[index];

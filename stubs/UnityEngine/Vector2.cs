@@ -53,10 +53,5 @@ namespace UnityEngine
 		{
 			return x.GetHashCode() ^ (y.GetHashCode() << 2);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ")";
-		}
 	}
 }
