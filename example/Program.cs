@@ -17,8 +17,9 @@ public static class Program
 
 	static void addKey(GameObject manager, string action, KeyCode key)
 	{
-		make(action, manager).AddComponent<MPInputKey>().key = key;
-		manager.transform.Find(action).gameObject.SetActive(true);
+		GameObject go = make(action, manager);
+		go.AddComponent<MPInputKey>().key = key;
+		go.SetActive(true);
 	}
 
 	public static void Main()

@@ -109,14 +109,18 @@ public class SelectorTests : SceneTest
 		a = Add<Recorder>("A", grid);
 		c = Add<Recorder>("C", grid);
 		List<GameObject> cells = new List<GameObject> { a.gameObject, fakeObject, c.gameObject };
+		// A column is one inner list; a row is one list per cell.
 		selector.items = new List<List<GameObject>>();
-		foreach (GameObject cell in cells)
-		{
-			selector.items.Add(row ? new List<GameObject> { cell } : null);
-		}
 		if (!row)
 		{
-			selector.items = new List<List<GameObject>> { cells };
+			selector.items.Add(cells);
+		}
+		else
+		{
+			foreach (GameObject cell in cells)
+			{
+				selector.items.Add(new List<GameObject> { cell });
+			}
 		}
 		grid.SetActive(true);
 		Run(0.625f);
