@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml.Serialization;
 
 /// <summary>
-/// The current user's profile, loaded from the save file the first time it is asked for.
+/// The current user's profile, loaded from that user's save file the first time it is asked for.
 /// </summary>
 public class StaticSave
 {
@@ -11,7 +11,15 @@ public class StaticSave
 
 	private static string savePath
 	{
-		get { return Path.Combine(Application.persistentDataPath, "profile.xml"); }
+		get
+		{
+			string user = SteamManager.Initialized ? Steamworks.SteamFriends.GetPersonaName() : string.Empty;
+			foreach (char c in Path.GetInvalidFileNameChars())
+			{
+				user = user.Replace(c, '_');
+			}
+			return Path.Combine(Application.persistentDataPath, "profile_" + user + ".xml");
+		}
 	}
 
 	/// <summary>

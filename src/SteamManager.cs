@@ -2,12 +2,14 @@ using UnityEngine;
 
 /// <summary>
 /// Connects the game to the Steam API: created on first use if no scene holds one, kept across
-/// scene loads. Runs the Steam callbacks every frame and shuts the API down when destroyed.
+/// scene loads. Runs the Steam callbacks every frame, follows the signed-in user (the persona name,
+/// empty when signed out) and shuts the API down when destroyed.
 /// </summary>
 public class SteamManager : MonoBehaviour
 {
 	private static SteamManager s_instance = null;
 	private bool m_bInitialized = false;
+	private string m_userName;
 
 	public static bool Initialized
 	{
@@ -35,7 +37,9 @@ public class SteamManager : MonoBehaviour
 		if (!m_bInitialized)
 		{
 			Debug.LogError("[SteamManager] SteamAPI.Init() failed.");
+			return;
 		}
+		m_userName = Steamworks.SteamFriends.GetPersonaName();
 	}
 
 	void Update()
@@ -43,6 +47,32 @@ public class SteamManager : MonoBehaviour
 		if (m_bInitialized)
 		{
 			Steamworks.SteamAPI.RunCallbacks();
+			followUser();
+		}
+	}
+
+	/// <summary>
+	/// Raises the user events when the persona name changes; its hash is the id for the log.
+	/// </summary>
+	private void followUser()
+	{
+		string oldName = m_userName;
+		m_userName = Steamworks.SteamFriends.GetPersonaName();
+		if (m_userName == oldName)
+		{
+			return;
+		}
+		if (m_userName == string.Empty)
+		{
+			MPAppEvents.FireUserLoggedOut();
+		}
+		else if (oldName == string.Empty)
+		{
+			MPAppEvents.FireUserLoggedIn(m_userName.GetHashCode());
+		}
+		else
+		{
+			MPAppEvents.FireUserChanged(oldName.GetHashCode(), m_userName.GetHashCode());
 		}
 	}
 

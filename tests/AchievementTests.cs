@@ -81,7 +81,7 @@ public class AchievementTests : SceneTest
 	[Fact]
 	public void CheatRecordsEverythingUnlocksAndSaves()
 	{
-		File.Delete(Path.Combine(Application.persistentDataPath, "profile.xml"));
+		File.Delete(Path.Combine(Application.persistentDataPath, "profile_Player.xml"));
 		StaticSave.ClearUserData();
 		achievements();
 		GameObject manager = Make("Input");

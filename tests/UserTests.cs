@@ -29,9 +29,17 @@ public class UserTests : SceneTest
 	}
 
 	[Fact]
-	public void UserChangeReloadsOnTitleScreenElseGoesBackToMenu()
+	public void UserChangeReloadsTheirOwnProfileOnTitleScreenElseGoesBackToMenu()
 	{
-		File.Delete(Path.Combine(Application.persistentDataPath, "profile.xml"));
+		foreach (string user in new[] { "Alice", "Bruno" })
+		{
+			File.Delete(Path.Combine(Application.persistentDataPath, "profile_" + user + ".xml"));
+		}
+		SteamFriends.SetPersonaName("Alice");
+		StaticSave.ClearUserData();
+		StaticSave.GetCurrentProfile().OnFinishedLevel(1, 1);
+		StaticSave.Save();
+		Add<SteamManager>("SteamManager");
 		GameObject title = Make("Cont_TitleScreen");
 		title.AddComponent<MainMenuGUI>();
 		GameObject options = Make("Options");
@@ -49,27 +57,32 @@ public class UserTests : SceneTest
 		Run(Dt);
 		Guid session = MPGameSession.Instance.SessionId;
 
-		StaticSave.GetCurrentProfile().OnFinishedLevel(1, 1);
-		MPAppEvents.FireUserChanged(1, 2);
+		SteamFriends.SetPersonaName("Bruno");
+		Run(Dt);
 		Assert.False(options.activeSelf);
 		Assert.Empty(StaticSave.GetCurrentProfile().finishedLevels);
+		StaticSave.GetCurrentProfile().OnToyFound(2, 2);
+		StaticSave.Save();
 		SteamFriends.SetPersonaName(string.Empty);
-		MPAppEvents.FireUserLoggedOut();
+		Run(Dt);
+		SteamFriends.SetPersonaName("Alice");
+		Run(Dt);
+		Assert.Equal(new[] { "W1_L1" }, StaticSave.GetCurrentProfile().finishedLevels);
+		Assert.Empty(StaticSave.GetCurrentProfile().toysFound);
 		Assert.Equal(session, MPGameSession.Instance.SessionId);
 		Assert.Empty(r.calls);
 
-		SteamFriends.SetPersonaName("Player");
-		MPAppEvents.FireUserLoggedOut();
+		title.SetActive(false);
+		SteamFriends.SetPersonaName("Bruno");
+		Run(Dt);
 		Assert.NotEqual(session, MPGameSession.Instance.SessionId);
 		Assert.Equal(new[] { "OnSetMenuState", "OnLoadScene" }, r.calls);
 		Assert.Equal(new object[] { MenuScheduler.MenuState.MainMenu, "Menus" }, r.args);
-
-		title.SetActive(false);
+		Assert.Equal(new[] { "W2_L2" }, StaticSave.GetCurrentProfile().toysFound);
 		session = MPGameSession.Instance.SessionId;
-		StaticSave.GetCurrentProfile().OnFinishedLevel(1, 1);
-		MPAppEvents.FireUserChanged(2, 3);
+		SteamFriends.SetPersonaName(string.Empty);
+		Run(Dt);
 		Assert.NotEqual(session, MPGameSession.Instance.SessionId);
-		Assert.Empty(StaticSave.GetCurrentProfile().finishedLevels);
 		Assert.Equal(4, r.calls.Count);
 	}
 
