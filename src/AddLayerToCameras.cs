@@ -18,8 +18,12 @@ public class AddLayerToCameras : MonoBehaviour
 				int cm = cam.cullingMask;
 	            foreach(string l in LayersToAdd)
 		        {
-			        // An unknown layer name gives -1, and -1 & 31 is 31, so bit 31 gets set.
-			        cm |= 1 << (LayerMask.NameToLayer(l) & 31);
+			        // An unknown layer name gives -1 and is skipped.
+			        int layer = LayerMask.NameToLayer(l);
+			        if(layer >= 0)
+			        {
+			            cm |= 1 << layer;
+			        }
 				}
 				cam.cullingMask = cm;
 			}

@@ -26,12 +26,13 @@ public class BaseItemSelector : MonoBehaviour
 	{
 		foreach(MonoBehaviour s in dependingScripts)
 		{
-			s.enabled = true;
+			if(s != null)
+				s.enabled = true;
 		}
 	}
 	
 	/// <summary>
-	/// Null entries are skipped when disabling.
+	/// Null entries are skipped, as when enabling.
 	/// </summary>
 	protected void disableDependingScripts()
 	{

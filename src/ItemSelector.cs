@@ -14,7 +14,7 @@ public class ItemSelector : BaseItemSelector
 	private int _currentItem;
 	
 	// Use this for initialization
-	void Start () 
+	void Awake () 
 	{
 		_currentItem = startItem;
 	}
@@ -59,7 +59,7 @@ public class ItemSelector : BaseItemSelector
 	{
 		if(itemHolders.Count > 0)
 		{
-			if(MPInputManager.IsUsed(ActionValid, 1))
+			if(MPInputManager.IsStarting(ActionValid, 1))
 			{				
 				if(validMessage.Length > 0)
 				{
@@ -68,7 +68,7 @@ public class ItemSelector : BaseItemSelector
 				}
 			}
 			
-			// Validation is checked every frame, but a move waits for more than 0.5 s since the
+			// A press validates once, but a move waits for more than 0.5 s since the
 			// last move. Prev wins if both are held.
 			if( (Time.time - _lastChangeTime) > pauseBetweenAction)
 			{				

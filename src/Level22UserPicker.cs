@@ -23,6 +23,13 @@ public class Level22UserPicker : MonoBehaviour
 		StartCoroutine(coUpdateName());
 	}
 	
+	void OnDestroy()
+	{
+		MPAppEvents.OnUserChanged -= OnUserChanged;
+		MPAppEvents.OnUserLoggedOut -= OnUserLoggedOut;
+		MPAppEvents.OnUserLoggedIn -= OnSignInComplete;
+	}
+	
 	private void OnUserChanged()
 	{
 		Debug.Log("[Level22UserPicker] OnUserChanged !");
@@ -63,9 +70,8 @@ public class Level22UserPicker : MonoBehaviour
 	
 	void Update()
 	{
-		// This compares the first mesh under userPicker, not userName. It throws if userPicker has
-		// no tk2dTextMesh.
-		if(userPicker.GetComponentsInChildren<tk2dTextMesh>()[0].text != MPGameSession.Instance.UserName)
+		// This compares the first mesh under userName. It throws if userName has no tk2dTextMesh.
+		if(userName.GetComponentsInChildren<tk2dTextMesh>()[0].text != MPGameSession.Instance.UserName)
 		{
 			ChangeUserName(MPGameSession.Instance.UserName);
 		}

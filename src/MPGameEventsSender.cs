@@ -17,8 +17,12 @@ public abstract class MPGameEventsSender: MonoBehaviour
 	void Awake()
 	{
 		Debug.Log("[MPGameEventsSender] Registering OnNewGameSession callback.");
-		// The handler is never removed, so a destroyed sender keeps its registration.
 		MPAppEvents.OnNewGameSession += updateGuid;
+	}
+
+	void OnDestroy()
+	{
+		MPAppEvents.OnNewGameSession -= updateGuid;
 	}
 
     void Start()

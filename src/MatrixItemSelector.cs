@@ -18,7 +18,7 @@ public class MatrixItemSelector : BaseItemSelector
 	private Vector2 _currentItem;
 
 	// Use this for initialization
-	void Start () 
+	void Awake () 
 	{
 		_currentItem = startPos;
 	}
@@ -43,8 +43,8 @@ public class MatrixItemSelector : BaseItemSelector
 	void OnDisable()
 	{		
 		// The item is read before the reset, so the unselect reaches the item that was
-		// highlighted. itemAt needs items set and the position in range.
-		GameObject go = itemAt(_currentItem);
+		// highlighted. itemAt needs the position in range.
+		GameObject go = items != null ? itemAt(_currentItem) : null;
 		if(unselectOnDisable)
 		{
 			_currentItem = startPos;
@@ -60,10 +60,10 @@ public class MatrixItemSelector : BaseItemSelector
 	// Update is called once per frame
 	void Update () 
 	{
-		// items must be non-null here. An empty grid, or an empty first column, ignores all input.
-		if(items.Count > 0 && items[0].Count > 0)
+		// A grid not filled yet, an empty grid or an empty first column ignores all input.
+		if(items != null && items.Count > 0 && items[0].Count > 0)
 		{
-			if(MPInputManager.IsUsed(ActionValid, 1))
+			if(MPInputManager.IsStarting(ActionValid, 1))
 			{				
 				if(validMessage.Length > 0)
 				{

@@ -12,6 +12,13 @@ public class PauseOnConsoleButton : MonoBehaviour
         MPAppEvents.OnSuspending += OnHardwareMenuOpened;
         MPAppEvents.OnHardwareMenuClosed += OnHardwareMenuClosed;
     }
+
+    void OnDestroy()
+    {
+        MPAppEvents.OnHardwareMenuOpened -= OnHardwareMenuOpened;
+        MPAppEvents.OnSuspending -= OnHardwareMenuOpened;
+        MPAppEvents.OnHardwareMenuClosed -= OnHardwareMenuClosed;
+    }
     
 	// Delegate for when the PlayStation button has been pressed
 	private void OnHardwareMenuOpened()

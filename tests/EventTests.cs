@@ -59,6 +59,13 @@ public class EventTests : SceneTest
 		MPAppEvents.FireMainControllerReconnected();
 		Assert.Equal(new[] { "OnOpenPS", "OnClosePS", "OnOpenPS", "OnOpenPS", "OnClosePS" }, r.calls);
 		Assert.Same(go.GetComponent<PauseOnConsoleButton>(), ((Notification)r.args[0]).sender);
+
+		// Once destroyed, the object is no longer called.
+		UnityEngine.Object.Destroy(go);
+		Run(Dt);
+		MPAppEvents.FireHardwareMenu(true);
+		MPAppEvents.FireMainControllerDisconnected();
+		Assert.Equal(5, r.calls.Count);
 	}
 
 	static int copies(string name)

@@ -35,7 +35,8 @@ public class SelectorTests : SceneTest
 		selector.ActionNext = "Next";
 		selector.ActionPrev = "Prev";
 		selector.ActionValid = "Valid";
-		selector.dependingScripts = new List<MonoBehaviour> { callbacks };
+		// An empty slot is skipped.
+		selector.dependingScripts = new List<MonoBehaviour> { null, callbacks };
 		selector.itemHolders = new List<GameObject>();
 		List<Recorder> items = new List<Recorder>();
 		foreach (string name in new string[] { "A", "B", "C" })
@@ -72,7 +73,10 @@ public class SelectorTests : SceneTest
 		Assert.Same(items[1].gameObject, selector.getCurrentItem());
 
 		Assert.False(audio.isPlaying);
-		tap(KeyCode.Return);
+		EngineHost.PressKey(KeyCode.Return);
+		Run(0.5f);
+		EngineHost.ReleaseKey(KeyCode.Return);
+		Assert.Single(items[1].calls.FindAll(call => call == "OnValid"));
 		Assert.Equal("OnValid", items[1].calls[items[1].calls.Count - 1]);
 		Assert.Same(items[1].GetComponent<SelectableItem>(), callbacks.args[callbacks.args.Count - 1]);
 		Assert.True(audio.isPlaying);
@@ -85,6 +89,19 @@ public class SelectorTests : SceneTest
 		Assert.True(callbacks.enabled);
 		selector.DisableSelector();
 		Assert.False(callbacks.enabled);
+
+		// Kept across disables, the cursor still starts at startItem.
+		GameObject other = Make("Other");
+		ItemSelector kept = other.AddComponent<ItemSelector>();
+		kept.unselectOnDisable = false;
+		kept.startItem = 2;
+		kept.dependingScripts = new List<MonoBehaviour>();
+		kept.itemHolders = selector.itemHolders;
+		items[0].calls.Clear();
+		other.SetActive(true);
+		Run(Dt);
+		Assert.Empty(items[0].calls);
+		Assert.Same(items[2].gameObject, kept.getCurrentItem());
 	}
 
 	MatrixItemSelector matrix(out Recorder a, out Recorder c, bool row)
@@ -117,6 +134,9 @@ public class SelectorTests : SceneTest
 		}
 		else
 		{
+			// The row starts at its last cell and keeps its cursor across disables.
+			selector.startPos = new Vector2(2, 0);
+			selector.unselectOnDisable = false;
 			foreach (GameObject cell in cells)
 			{
 				selector.items.Add(new List<GameObject> { cell });
@@ -140,13 +160,19 @@ public class SelectorTests : SceneTest
 		Run(0.625f);
 		tap(KeyCode.UpArrow);
 		Assert.Same(a.gameObject, selector.getCurrentItem());
+		EngineHost.PressKey(KeyCode.Return);
+		Run(0.5f);
+		EngineHost.ReleaseKey(KeyCode.Return);
+		Assert.Single(a.calls.FindAll(call => call == "OnValid"));
 
 		selector = matrix(out a, out c, true);
-		tap(KeyCode.RightArrow);
-		Assert.Same(c.gameObject, selector.getCurrentItem());
-		Run(0.625f);
+		Assert.Empty(a.calls);
+		Assert.Equal(new[] { "OnSelect" }, c.calls);
 		tap(KeyCode.LeftArrow);
 		Assert.Same(a.gameObject, selector.getCurrentItem());
+		Run(0.625f);
+		tap(KeyCode.RightArrow);
+		Assert.Same(c.gameObject, selector.getCurrentItem());
 	}
 
 	[Fact]

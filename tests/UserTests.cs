@@ -108,6 +108,12 @@ public class UserTests : SceneTest
 		Assert.Equal("Bob", name.text);
 		MPAppEvents.FireUserLoggedOut();
 		Assert.Equal("-", name.text);
+		Run(Dt);
+		Assert.Equal("Bob", name.text);
+		UnityEngine.Object.Destroy(go);
+		Run(Dt);
+		MPAppEvents.FireUserLoggedOut();
+		Assert.Equal("Bob", name.text);
 	}
 
 	[Fact]
