@@ -14,7 +14,7 @@ public class AddLayerToCameras : MonoBehaviour
 		
         foreach(Camera cam in cameras){
 
-			if( cam.tag.ToString().Contains("UI") || !onlyUICamera ){
+			if( cam.tag.Contains("UI") || !onlyUICamera ){
 				int cm = cam.cullingMask;
 	            foreach(string l in LayersToAdd)
 		        {

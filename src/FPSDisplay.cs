@@ -20,24 +20,17 @@ public class FPSDisplay : MonoBehaviour
 
 	void Update () {
 		if (displayFPS) {
-			var dTime = (float)(Time.realtimeSinceStartup - lastTime);
+			var dTime = Time.realtimeSinceStartup - lastTime;
 			lastTime = Time.realtimeSinceStartup;
 
 			var c = 1.0f / dTime;
-			float c_dTime = avgTime + dTime;
 			// Time-weighted average: the old value weighs avgTime, the frame its dTime. 60 fps,
 			// then a 1/30 s frame: (12 + 1) / 0.2333 ≈ 55.7.
-			avgFps = ((avgFps * avgTime) + (c * dTime)) / c_dTime;
+			avgFps = ((avgFps * avgTime) + (c * dTime)) / (avgTime + dTime);
 
-			c = avgFps;
-
-			Color c1 = Color.yellow;
-			Color c2 = Color.red;
 			// Red at 0 fps, reaching yellow at 60 and above.
-			Color c3 = Color.Lerp(c2, c1, c / 60);
-
-			text.color = c3;
-			text.text = c.ToString("0.0");
+			text.color = Color.Lerp(Color.red, Color.yellow, avgFps / 60);
+			text.text = avgFps.ToString("0.0");
 			shadow.text = text.text;
 		}
 	}

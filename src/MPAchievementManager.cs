@@ -80,9 +80,7 @@ public class MPAchievementManager : MonoBehaviour {
     /// </summary>
     public static bool IsUnlocked(string achievName)
     {
-        bool ret = false;
-        ret = _instance.isUnlocked(achievName);
-        return ret;
+        return _instance.isUnlocked(achievName);
     }
 
     /// <summary>

@@ -22,22 +22,20 @@ public class MPCameraController : MonoBehaviour
     {
         Camera camera = cameraObject.GetComponent<Camera>();
 
-		GameObject newInstance = null;
-
         int hudLayerGamePad = LayerMask.NameToLayer("HUD_GP");
         int hudLayerTV = LayerMask.NameToLayer("HUD_TV");
 
 
         if (isHud)
         {
-			// HUD cameras gain the HUD_TV layer; an undefined layer gives -1 & 31 = 31.
-			camera.cullingMask |= 1 << (hudLayerTV & 31);
+			// HUD cameras gain the HUD_TV layer; an undefined layer (-1) shifts as 31.
+			camera.cullingMask |= 1 << hudLayerTV;
 			
         }
 
         // Every camera loses HUD_GP; with HUD_GP at 9, mask 0x3FF becomes 0x1FF.
-        camera.cullingMask &= ~(1 << (hudLayerGamePad & 31));
+        camera.cullingMask &= ~(1 << hudLayerGamePad);
 
-		return newInstance;
+		return null;
     }
 }

@@ -9,9 +9,7 @@ public class MPControllerStick : MPStickInput {
     public override bool IsUsed(int player)
     {
 
-        Vector2 Value = getMaxPsStickValue(stick, player);
-       
-        if (checkAxis(Value))
+        if (checkAxis(getMaxPsStickValue(stick, player)))
         {
             return true;
         }
@@ -25,8 +23,7 @@ public class MPControllerStick : MPStickInput {
 
     public override float GetInputValue(int player)
     {
-        Vector2 Value = getMaxPsStickValue(stick, player);
-        return getValue(Value);
+        return getValue(getMaxPsStickValue(stick, player));
     }
 
     /// <summary>

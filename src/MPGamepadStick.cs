@@ -25,8 +25,6 @@ public class MPGamepadStick : MPStickInput
     /// </summary>
     Vector2 getGPStickValue(int player)
     {
-        Vector2 stickVector = new Vector2();
-
-        return stickVector;
+        return Vector2.zero;
     }
 }

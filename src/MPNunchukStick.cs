@@ -23,8 +23,7 @@ public class MPNunchukStick : MPStickInput
 
     Vector2 getStickValue(int player)
     {
-        Vector2 stickVector = new Vector2();
-        return stickVector;
+        return Vector2.zero;
     }
 
 }

@@ -26,8 +26,7 @@ public class MPProControllerStick : MPStickInput
     /// </summary>
     Vector2 getProCtrlStick(int player)
     {
-        Vector2 stickVector = new Vector2();
-        return stickVector;
+        return Vector2.zero;
     }
 
     public override float GetInputValue(int player)

@@ -23,7 +23,6 @@ public class SpriteBlinker : MonoBehaviour {
 		// Runs 1 → 0 → 1 per cycle: original colour at the ends, blinkColor mid-cycle. blinkDelay
 		// must be above zero.
 		float percent = Mathf.Abs(mCurrTime - blinkDelay) / blinkDelay;
-		Color currColor = Color.Lerp(blinkColor, mOriginalColor, percent);
-		mSpriteRenderer.color = currColor;
+		mSpriteRenderer.color = Color.Lerp(blinkColor, mOriginalColor, percent);
 	}
 }
