@@ -179,7 +179,7 @@ public class MPLocaleManager
 					if (langParsed == MPLanguage.MP_LANG_OTHER) {
 						Debug.LogError ("language = MPLanguage.MP_LANG_OTHER !");
 					}
-					string t_key = string.Empty + (int)langParsed + "_" + str [0, i];
+					string t_key = (int)langParsed + "_" + str [0, i];
 					string t_val = str [1, i];
 					// Hashtable.Add throws on a duplicate key, such as one key repeated within a
 					// language.
@@ -248,7 +248,7 @@ public class MPLocaleManager
 	}
 
 	/// <summary>
-	/// Lookup order: hardware-prefixed key, brand-prefixed key, plain key; index 0 means no prefix.
+	/// Lookup order: hardware-prefixed key, brand-prefixed key, plain key; NONE means no prefix.
 	/// A missing text comes back as its key.
 	/// </summary>
 	public string GetString(string key)
@@ -259,7 +259,7 @@ public class MPLocaleManager
 		}
 
 		string langKey;
-		if ((int)MPHardwareManager.instance.hardware != 0)
+		if (MPHardwareManager.instance.hardware != MPHardwareManager.MPHardware.MP_HARDWARE_NONE)
 		{
 			langKey = MPHardwareManager.hardwarePrefix[(int)MPHardwareManager.instance.hardware] + key;
 			if (_currentLangHT.ContainsKey(langKey))
@@ -268,7 +268,7 @@ public class MPLocaleManager
 			}
 		}
 		
-		if ((int)MPHardwareManager.instance.brand != 0)
+		if (MPHardwareManager.instance.brand != MPHardwareManager.MPBrand.MP_BRAND_NONE)
 		{
 			langKey = MPHardwareManager.brandPrefix[(int)MPHardwareManager.instance.brand] + key;
 			if (_currentLangHT.ContainsKey(langKey))
