@@ -26,10 +26,10 @@ public class AchievementPopup : MonoBehaviour
 	}
 
 	///	Try to print
-	public void TryPrintTrophy(string val)
+	public void TryPrintTrophy(string id)
 	{
 		popupRoot.SetActive(true);
-		StartCoroutine(PrintTrophy(val));
+		StartCoroutine(PrintTrophy(id));
 	}
 
 	private IEnumerator PrintTrophy(string id)

@@ -50,21 +50,21 @@ public class Level22UserPicker : MonoBehaviour
 	
 	private void ChangeUserName(string usrname)
 	{		
-		tk2dTextMesh[] tmps = userName.GetComponentsInChildren<tk2dTextMesh>();
-		foreach(tk2dTextMesh tmp in tmps)
+		tk2dTextMesh[] textMeshes = userName.GetComponentsInChildren<tk2dTextMesh>();
+		foreach(tk2dTextMesh textMesh in textMeshes)
 		{
-			tmp.text = usrname;
-			tmp.Commit();
+			textMesh.text = usrname;
+			textMesh.Commit();
 		}
 	}
 	
-	private void ChangeTitle(string usrname)
+	private void ChangeTitle(string title)
 	{		
-		tk2dTextMesh[] tmps = userPicker.GetComponentsInChildren<tk2dTextMesh>();
-		foreach(tk2dTextMesh tmp in tmps)
+		tk2dTextMesh[] textMeshes = userPicker.GetComponentsInChildren<tk2dTextMesh>();
+		foreach(tk2dTextMesh textMesh in textMeshes)
 		{
-			tmp.text = usrname;
-			tmp.Commit();
+			textMesh.text = title;
+			textMesh.Commit();
 		}
 	}
 	

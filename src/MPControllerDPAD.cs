@@ -61,15 +61,12 @@ public class MPControllerDPAD : MPInput {
         return isStarted;
     }
 
-    /// <summary>
-    /// The parameter is a controller slot, not a player index.
-    /// </summary>
-    Vector2 getDPadValue(int player)
+    Vector2 getDPadValue(int slot)
     {
         Vector2 stickVector = Vector2.zero;
 
-        stickVector.x = MPInputData.MP_XboxOne.GetAxisValue(MPInputData.MP_XboxOne.Axis.DPAD_H, player);
-        stickVector.y = MPInputData.MP_XboxOne.GetAxisValue(MPInputData.MP_XboxOne.Axis.DPAD_V, player);
+        stickVector.x = MPInputData.MP_XboxOne.GetAxisValue(MPInputData.MP_XboxOne.Axis.DPAD_H, slot);
+        stickVector.y = MPInputData.MP_XboxOne.GetAxisValue(MPInputData.MP_XboxOne.Axis.DPAD_V, slot);
 
         return stickVector;
     }

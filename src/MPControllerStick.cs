@@ -9,7 +9,7 @@ public class MPControllerStick : MPStickInput {
     public override bool IsUsed(int player)
     {
 
-        if (checkAxis(getMaxPsStickValue(stick, player)))
+        if (checkAxis(getMaxStickValue(stick, player)))
         {
             return true;
         }
@@ -23,14 +23,14 @@ public class MPControllerStick : MPStickInput {
 
     public override float GetInputValue(int player)
     {
-        return getValue(getMaxPsStickValue(stick, player));
+        return getValue(getMaxStickValue(stick, player));
     }
 
     /// <summary>
     /// Keeps the vector with the greatest squared length, so the slot with the most push wins. Ties
     /// keep the earlier slot. No slots gives zero.
     /// </summary>
-    Vector2 getMaxPsStickValue(MPInputData.Sticks genericStick, int player)
+    Vector2 getMaxStickValue(MPInputData.Sticks genericStick, int player)
     {
         List<uint> controllerSlots = MPInputData.CommonInput.GetControllersForPlayer(player);
         Vector2 outputStickVector = Vector2.zero;
@@ -38,25 +38,25 @@ public class MPControllerStick : MPStickInput {
         for (int i = 0; i < controllerSlots.Count; i++)
         {
             // This reads the field stick, not the genericStick argument.
-            Vector2 psStickVector = getPsStickValue(stick, (int)controllerSlots[i]);
-            if (psStickVector.sqrMagnitude > outputStickVector.sqrMagnitude)
+            Vector2 slotStickVector = getStickValue(stick, (int)controllerSlots[i]);
+            if (slotStickVector.sqrMagnitude > outputStickVector.sqrMagnitude)
             {
-                outputStickVector = psStickVector;
+                outputStickVector = slotStickVector;
             }
         }
 
         return outputStickVector;
     }
 
-    Vector2 getPsStickValue(MPInputData.Sticks genericStick, int player)
+    Vector2 getStickValue(MPInputData.Sticks genericStick, int slot)
     {
         Vector2 stickVector = Vector2.zero;
 
         switch (genericStick)
         { 
             case (MPInputData.Sticks.LeftStick):
-                stickVector.x = MPInputData.MP_XboxOne.GetAxisValue(MPInputData.MP_XboxOne.Axis.LS_H, player);
-                stickVector.y = MPInputData.MP_XboxOne.GetAxisValue(MPInputData.MP_XboxOne.Axis.LS_V, player);
+                stickVector.x = MPInputData.MP_XboxOne.GetAxisValue(MPInputData.MP_XboxOne.Axis.LS_H, slot);
+                stickVector.y = MPInputData.MP_XboxOne.GetAxisValue(MPInputData.MP_XboxOne.Axis.LS_V, slot);
                 break;
             // RightStick falls through to a zero vector, which never counts as used.
             case (MPInputData.Sticks.RightStick):
