@@ -16,10 +16,10 @@ public class SelectorTests : SceneTest
 		manager.SetActive(true);
 	}
 
-	static void tap(KeyCode key)
+	static void tap(KeyCode key, float seconds = Dt)
 	{
 		EngineHost.PressKey(key);
-		Run(Dt);
+		Run(seconds);
 		EngineHost.ReleaseKey(key);
 	}
 
@@ -73,9 +73,7 @@ public class SelectorTests : SceneTest
 		Assert.Same(items[1].gameObject, selector.getCurrentItem());
 
 		Assert.False(audio.isPlaying);
-		EngineHost.PressKey(KeyCode.Return);
-		Run(0.5f);
-		EngineHost.ReleaseKey(KeyCode.Return);
+		tap(KeyCode.Return, 0.5f);
 		Assert.Single(items[1].calls.FindAll(call => call == "OnValid"));
 		Assert.Equal("OnValid", items[1].calls[items[1].calls.Count - 1]);
 		Assert.Same(items[1].GetComponent<SelectableItem>(), callbacks.args[callbacks.args.Count - 1]);
@@ -160,9 +158,7 @@ public class SelectorTests : SceneTest
 		Run(0.625f);
 		tap(KeyCode.UpArrow);
 		Assert.Same(a.gameObject, selector.getCurrentItem());
-		EngineHost.PressKey(KeyCode.Return);
-		Run(0.5f);
-		EngineHost.ReleaseKey(KeyCode.Return);
+		tap(KeyCode.Return, 0.5f);
 		Assert.Single(a.calls.FindAll(call => call == "OnValid"));
 
 		selector = matrix(out a, out c, true);
